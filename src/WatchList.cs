@@ -46,7 +46,7 @@ namespace ZalleDor
                             VariablesWatchListRecords Varrecord = new VariablesWatchListRecords();
                             List<string> parsedRecord = StringFunctions.ParseCommaDelimitedData(record);
                             Varrecord.Call = parsedRecord[0];
-                            Varrecord.Description = parsedRecord[1];
+                            Varrecord.Description = parsedRecord.Count > 1 ? parsedRecord[1] : "";
                             WatchListRecords.WatchlistRecords.Add(Varrecord);
                         }
                     }

@@ -46,10 +46,11 @@ namespace ZalleDor
         [Fact]
         public void LoadsFileAndAnswersLookUps()
         {
-            Settings(true, "W1AW,\"Hiram, HQ\"\n\nK0ABC, first \nK0ABC,second\nN0NE,\n");
+            Settings(true, "W1AW,\"Hiram, HQ\"\nK1ONLY\n\nK0ABC, first \nK0ABC,second\nN0NE,\n");
             Assert.Null(Load());
             Assert.Equal("Hiram, HQ", WatchList.SearchWatchList("W1AW"));
             Assert.Equal("first", WatchList.SearchWatchList("K0ABC"));
+            Assert.True(WatchList.SearchWatchListBool("K1ONLY"));
             Assert.True(WatchList.SearchWatchListBool("N0NE"));
             Assert.False(WatchList.SearchWatchListBool("w1aw"));
             Assert.Equal("", WatchList.SearchWatchList("W9XYZ"));
@@ -69,9 +70,9 @@ namespace ZalleDor
         }
 
         [Fact]
-        public void LineWithoutCommaShowsErrorAndKeepsEarlierRecords()
+        public void MalformedLineShowsErrorAndKeepsEarlierRecords()
         {
-            Settings(true, "W1AW,HQ\nK0ABC\nN0NE,late");
+            Settings(true, "W1AW,HQ\nK0ABC,\"open\nN0NE,late");
             Assert.Equal("Error Opening Watch List", Load());
             Assert.True(WatchList.SearchWatchListBool("W1AW"));
             Assert.False(WatchList.SearchWatchListBool("N0NE"));
